@@ -51,9 +51,8 @@ public class PlayerCostomization : MonoBehaviour
     {
     }
     /// <summary>
-    /// Each press adds 2 to the health slider. The price check uses the current cost, but the
-    /// amount taken is the raised cost. For fighter 1 at cost 100, the press needs 100 coins and
-    /// takes 120.
+    /// Each press adds 2 to the health slider. The price checked is the price taken, and the cost
+    /// is raised after. For fighter 1 at cost 100, the press needs and takes 100 coins.
     /// </summary>
     public void HealthUpgrade()
     {
@@ -71,11 +70,11 @@ public class PlayerCostomization : MonoBehaviour
                 healthText.text = healthValue.ToString();
                 if (healthSlider.value != healthSlider.maxValue)
                 {
+                    coins -= healthcost;
                     // The cost steps are 20, 21, 22, 22 and 23 for fighters 1 to 5.
                     healthcost += 20;
                     player1.healthcost = healthcost;
                     healthCostText.text = healthcost.ToString();
-                    coins -= healthcost;
                 }
                 else
                 {
@@ -90,10 +89,10 @@ public class PlayerCostomization : MonoBehaviour
                 healthText.text = healthValue.ToString();
                 if (healthSlider.value != healthSlider.maxValue)
                 {
+                    coins -= healthcost;
                     healthcost += 21;
                     player2.healthcost = healthcost;
                     healthCostText.text = healthcost.ToString();
-                    coins -= healthcost;
                 }
                 else
                 {
@@ -108,10 +107,10 @@ public class PlayerCostomization : MonoBehaviour
                 healthText.text = healthValue.ToString();
                 if (healthSlider.value != healthSlider.maxValue)
                 {
+                    coins -= healthcost;
                     healthcost += 22;
                     player3.healthcost = healthcost;
                     healthCostText.text = healthcost.ToString();
-                    coins -= healthcost;
                 }
                 else
                 {
@@ -127,10 +126,10 @@ public class PlayerCostomization : MonoBehaviour
                 healthText.text = healthValue.ToString();
                 if (healthSlider.value != healthSlider.maxValue)
                 {
+                    coins -= healthcost;
                     healthcost += 22;
                     player4.healthcost = healthcost;
                     healthCostText.text = healthcost.ToString();
-                    coins -= healthcost;
                 }
                 else
                 {
@@ -145,10 +144,10 @@ public class PlayerCostomization : MonoBehaviour
                 healthText.text = healthValue.ToString();
                 if (healthSlider.value != healthSlider.maxValue)
                 {
+                    coins -= healthcost;
                     healthcost += 23;
                     player5.healthcost = healthcost;
                     healthCostText.text = healthcost.ToString();
-                    coins -= healthcost;
                 }
                 else
                 {
@@ -179,10 +178,10 @@ public class PlayerCostomization : MonoBehaviour
                 // exactly.
                 if (speedSlider.value != speedSlider.maxValue)
                 {
+                    coins -= speedcost;
                     speedcost += 12;
                     player1.speedcost = speedcost;
                     speedCostText.text = speedcost.ToString();
-                    coins -= speedcost;
                 }
                 else
                 {
@@ -196,10 +195,10 @@ public class PlayerCostomization : MonoBehaviour
                 speedText.text = speedSlider.value.ToString();
                 if (speedSlider.value != speedSlider.maxValue)
                 {
+                    coins -= speedcost;
                     speedcost += 13;
                     player2.speedcost = speedcost;
                     speedCostText.text = speedcost.ToString();
-                    coins -= speedcost;
                 }
                 else
                 {
@@ -213,10 +212,10 @@ public class PlayerCostomization : MonoBehaviour
                 speedText.text = speedSlider.value.ToString();
                 if (speedSlider.value != speedSlider.maxValue)
                 {
+                    coins -= speedcost;
                     speedcost += 14;
                     player3.speedcost = speedcost;
                     speedCostText.text = speedcost.ToString();
-                    coins -= speedcost;
                 }
                 else
                 {
@@ -230,10 +229,10 @@ public class PlayerCostomization : MonoBehaviour
                 speedText.text = speedSlider.value.ToString();
                 if (speedSlider.value != speedSlider.maxValue)
                 {
+                    coins -= speedcost;
                     speedcost += 14;
                     player4.speedcost = speedcost;
                     speedCostText.text = speedcost.ToString();
-                    coins -= speedcost;
                 }
                 else
                 {
@@ -247,10 +246,10 @@ public class PlayerCostomization : MonoBehaviour
                 speedText.text = speedSlider.value.ToString();
                 if (speedSlider.value != speedSlider.maxValue)
                 {
+                    coins -= speedcost;
                     speedcost += 14;
                     player5.speedcost = speedcost;
                     speedCostText.text = speedcost.ToString();
-                    coins -= speedcost;
                 }
                 else
                 {
