@@ -15,7 +15,7 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetInt("audio", 1);
         Time.timeScale = 0;
         Scenes.Start();
-        var shown = new GameObject("LeftoverUI") { tag = "UI" };
+        new GameObject("LeftoverUI") { tag = "UI" };
         var hidden = new GameObject("HiddenUI") { tag = "UI" };
         hidden.SetActive(false);
         Engine.Frame();

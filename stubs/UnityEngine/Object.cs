@@ -51,7 +51,12 @@ namespace UnityEngine
         {
             if (destroyed || value == activeSelf) return;
             activeSelf = value;
-            if (live) foreach (var b in components.OfType<MonoBehaviour>().ToList()) b.Enable(value);
+            if (live) Enable(value);
+        }
+
+        internal void Enable(bool value)
+        {
+            foreach (var b in components.OfType<MonoBehaviour>().ToList()) b.Enable(value);
         }
 
         public Component AddComponent(Type type)

@@ -50,7 +50,7 @@ namespace UnityEngine.SceneManagement
                 foreach (var g in Engine.objects.ToList())
                 {
                     g.live = true;
-                    if (g.activeSelf) g.components.OfType<MonoBehaviour>().ToList().ForEach(b => b.Enable(true));
+                    if (g.activeSelf) g.Enable(true);
                 }
             }
         }
