@@ -19,7 +19,7 @@ public class RaycastMask : MonoBehaviour, ICanvasRaycastFilter
     /// <summary>
     /// The UI raycaster calls this for each hit test. Returning true accepts the hit.
     /// </summary>
-    public bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera)
+    public bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera)
     {
         // The sprite is read on every call, so a sprite swapped at runtime is still tested
         // correctly.
@@ -27,7 +27,7 @@ public class RaycastMask : MonoBehaviour, ICanvasRaycastFilter
 
         var t = (RectTransform)transform;
         Vector2 localPos;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, sp, eventCamera, out localPos);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(t, screenPoint, eventCamera, out localPos);
 
         // Convert the localPos to the texture space
         var localPos2 = new Vector2(localPos.x + t.pivot.x * t.rect.width, localPos.y + t.pivot.y * t.rect.height);
