@@ -25,7 +25,7 @@ public class PromotionalAds : MonoBehaviour
     IEnumerator adsTransitions()
     {
         // A negative starting value set in the inspector skips the rotation entirely.
-        while ((timeInSec >= 0f))
+        while (timeInSec >= 0)
         {
             timeInSec++;
             if(timeInSec <= 4)
