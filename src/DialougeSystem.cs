@@ -84,13 +84,13 @@ public class DialougeSystem : MonoBehaviour
  /// Adds one character per frame, so typing time grows with text length. nextBtn comes back only
  /// when typing ends.
  /// </summary>
- IEnumerator DialougesWriter(string _dialouges)
+ IEnumerator DialougesWriter(string dialouge)
  {
      dialougeText.text = string.Empty; 
 
-     foreach(char letters in _dialouges.ToCharArray())
+     foreach(char letter in dialouge)
      {
-         dialougeText.text += letters.ToString();
+         dialougeText.text += letter;
          yield return null;
      }
 
